@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class GetParentShadow : MonoBehaviour {
+
+	/// <summary>
+	/// Needs a SpriteRenderer on this same object.
+	/// </summary>
+	public void updateSprite (Sprite sprite0) {
+
+		GetComponent<SpriteRenderer>().sprite=sprite0;
+
+	}
+
+}

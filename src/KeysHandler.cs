@@ -1,0 +1,59 @@
+using UnityEngine;
+
+/// <summary>
+/// A lazily created singleton with no state of its own; totals live in PlayerPrefs. MONEY shares
+/// the "TotalScore" key that Car_Selection saves.
+/// </summary>
+public class KeysHandler {
+	
+	public string MONEY = "TotalScore";
+	public string KEYS_COUNT = "KEYS_COUNT";
+	
+	private static KeysHandler instance = null;
+
+	private KeysHandler()
+	{
+	}
+
+    public static KeysHandler Instance
+    {
+        get
+        {
+            if (instance == null)
+            {
+                instance = new KeysHandler();
+            }
+            return instance;
+        }
+    }	
+	
+	/// <summary>
+	/// Adds arg0 to the saved total; a negative value lowers it. A missing key reads as 0.
+	/// </summary>
+	public void setKeys(int arg0)
+	{
+		int totalKeys=PlayerPrefs.GetInt (KEYS_COUNT);		
+		totalKeys = totalKeys + arg0;				
+		PlayerPrefs.SetInt(KEYS_COUNT, totalKeys);
+	}
+	
+	public int getKeys()
+	{
+		int totalKeys=PlayerPrefs.GetInt (KEYS_COUNT);
+		return totalKeys;
+	}
+	
+	public void setMoney(int arg0)
+	{
+		int totalMoney=PlayerPrefs.GetInt(MONEY);
+		totalMoney = totalMoney + arg0;
+		
+		PlayerPrefs.SetInt(MONEY,totalMoney);
+	}
+	
+	public int getMoney()
+	{
+		int totalMoney=PlayerPrefs.GetInt(MONEY);
+		return totalMoney;
+	}	
+}

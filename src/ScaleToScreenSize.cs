@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class ScaleToScreenSize : MonoBehaviour {
+
+	public static float height;
+	public static float width;
+	public Camera  bgcam;
+
+	void Start () {
+
+		// The orthographic size is half the view height in world units.
+		height = bgcam.orthographicSize * 2f;
+		width = height * Screen.width / Screen.height;
+		transform.localScale = new Vector3 (width, height, 1f);
+
+	}
+	
+	void Update () {
+
+		height = bgcam.orthographicSize * 2f;
+		width = height * Screen.width / Screen.height;
+		// Update sets both axes to the height, so after the first frame the object is square and
+		// the width computed from Start no longer applies.
+		transform.localScale = new Vector3 (height, height, 1f);
+
+	}
+}
