@@ -11,8 +11,8 @@ public class CharacterHitsManager : MonoBehaviour {
 
 
 	/// <summary>
-	/// Turns the graphics and the gun into loose physics bodies. The object destroyed is always
-	/// Character.enemy, whatever character is passed.
+	/// Turns the graphics and the gun into loose physics bodies and destroys the character after
+	/// 5 seconds.
 	/// </summary>
 	public void KillCharacter(Character character){
 		Rigidbody rigid = character.Graphics.AddComponent<Rigidbody>();
@@ -31,7 +31,7 @@ public class CharacterHitsManager : MonoBehaviour {
 		gunRig.AddForce(force,ForceMode2D.Impulse);
 		gunRig.AddTorque(UnityEngine.Random.Range(-3,3),ForceMode2D.Impulse);
 
-		Destroy(Character.enemy.gameObject, 5f);
+		Destroy(character.gameObject, 5f);
 	}
 
 	public void DamageEnemy (int damage)
@@ -49,8 +49,8 @@ public class CharacterHitsManager : MonoBehaviour {
 			DamageText.instance.SetText(damage.ToString());
 		}
 
-        // Only life below zero kills here; exactly 0 does not.
-        if (Character.enemy.life < 0)
+        // Life at or below zero kills, as isDead() reads it.
+        if (Character.enemy.life <= 0)
         {
 			KillCharacter(Character.enemy);
 			Character.enemy.RemoveTagsFromPieces();

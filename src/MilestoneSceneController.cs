@@ -79,6 +79,8 @@ public class MilestoneSceneController : MonoBehaviour {
 		updateWelcm10Th ();
 		updateWelcm5Th ();
 		updateTravel10k ();
+		updateRefule10Time ();
+		updateRefule20Time ();
 	}
 	
 	/// <summary>
@@ -138,12 +140,12 @@ public class MilestoneSceneController : MonoBehaviour {
 		else if(isPopUpOpen)
 		{
 			close_pop_up();
-			// Remembered for open_Pop_up_, which shows this task's key reward in the popup.
-			temp_keys0 = arg0;
 		}
 		else
 		{
-			isPopUpOpen = true;		
+			// Remembered for open_Pop_up_, which shows this task's key reward in the popup.
+			temp_keys0 = arg0;
+			open_Pop_up_();
 		}
 	}
 	int temp_keys0;

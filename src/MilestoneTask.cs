@@ -6,9 +6,9 @@ using UnityEngine;
 /// </summary>
 public class MilestoneTask : MonoBehaviour {
 	/// <summary>
-	/// Bounds the reset and refresh loops to indices 0 through 14.
+	/// Bounds the reset and refresh loops to indices 0 through 15.
 	/// </summary>
-	private int taskCount = 15;
+	private int taskCount = 16;
 	private string MILESTONE_TASK_FIRST_TIME = "MILESTONE_TASK_FIRST_TIME";
 	private string IS_KEYS_TAKEN = "IS_KEYS_TAKEN";
 	// Use this for initialization

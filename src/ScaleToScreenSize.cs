@@ -19,9 +19,7 @@ public class ScaleToScreenSize : MonoBehaviour {
 
 		height = bgcam.orthographicSize * 2f;
 		width = height * Screen.width / Screen.height;
-		// Update sets both axes to the height, so after the first frame the object is square and
-		// the width computed from Start no longer applies.
-		transform.localScale = new Vector3 (height, height, 1f);
+		transform.localScale = new Vector3 (width, height, 1f);
 
 	}
 }

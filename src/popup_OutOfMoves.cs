@@ -37,7 +37,7 @@ public class popup_OutOfMoves : MonoBehaviour, SaveByVideoInteface {
 
     void Update()
     {
-
+        wait_Check();
     }
 
     public void wait_Check ()
@@ -121,7 +121,7 @@ public class popup_OutOfMoves : MonoBehaviour, SaveByVideoInteface {
         {
             GameObject.FindGameObjectWithTag("audio_Button").GetComponent<AudioSource>().Play();
         }
-
+        GameObject.Find("Main Camera").GetComponent<Service>().CallVideo(2);
     }
 
     // ***** main access in other code 
@@ -144,8 +144,8 @@ public class popup_OutOfMoves : MonoBehaviour, SaveByVideoInteface {
 
     public static void increase_Count ()
     {
-        // Writes the same key as Player_Pref_Name but leaves count_Plays unchanged.
-        PlayerPrefs.SetInt("count_Plays", 0);
+        count_Plays++;
+        PlayerPrefs.SetInt(Player_Pref_Name, count_Plays);
     }
 
     public void Refilled()
