@@ -27,7 +27,7 @@ public static class Scenes
 	static GameObject Obj(string name, GameObject parent = null, string tag = "Untagged", bool active = true)
 	{
 		var g = new GameObject(name) { tag = tag };
-		if (parent != null) g.transform.parent = parent.transform;
+		if (parent != null) g.transform.SetParent(parent.transform, false);
 		g.SetActive(active);
 		return g;
 	}
@@ -139,11 +139,13 @@ public static class Scenes
 		return popup.gameObject;
 	}
 
+	/// <summary>A road piece or pickup for Path_Maker, gone once no camera sees it.</summary>
 	static GameObject Prefab(string name, string tag, Vector3 scale)
 	{
 		var g = Engine.Prefab(name, tag);
 		g.transform.localScale = scale;
 		g.AddComponent<Collider2D>();
+		g.AddComponent<IsVisible>();
 		return g;
 	}
 

@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -39,7 +40,7 @@ public static class Shell
 
 	public static void Execute(string line)
 	{
-		string[] words = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+		string[] words = Regex.Matches(line, "\"([^\"]*)\"|(\\S+)").Cast<Match>().Select(m => m.Groups[1].Success ? m.Groups[1].Value : m.Value).ToArray();
 		if (words.Length == 0 || words[0].StartsWith("#")) return;
 		string arg = words.Length > 1 ? words[1] : null;
 		switch (words[0])

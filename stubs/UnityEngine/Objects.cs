@@ -175,6 +175,12 @@ namespace UnityEngine
 				position = world;
 			}
 		}
+		public void SetParent(Transform p, bool worldPositionStays = true)
+		{
+			Vector3 local = localPosition;
+			parent = p;
+			if (!worldPositionStays) localPosition = local;
+		}
 		public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
