@@ -170,6 +170,8 @@ public static class Scenes
 		maker.CollectableFast = Prefab("PowerRed", "PowerRed", Vector3.one * 0.3f);
 		maker.Corner1 = Prefab("Corner1", "Corner1", Vector3.one);
 		maker.Corner2 = Prefab("Corner2", "Corner2", Vector3.one);
+		Obj("CornerHelp1", maker.Corner1, "CornerHelp1").AddComponent<Collider2D>();
+		Obj("CornerHelp2", maker.Corner2, "CornerHelp2").AddComponent<Collider2D>();
 		maker.MinWidth = 1;
 		maker.maxWidth = 1.5f;
 		maker.minNumOfBlocks = 3;

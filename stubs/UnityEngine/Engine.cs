@@ -234,8 +234,6 @@ namespace UnityEngine
 			return c;
 		}
 
-		internal static void StopCoroutines(MonoBehaviour owner) { coroutines.RemoveAll(c => c.owner == owner); }
-
 		static void Resume(Coroutine c)
 		{
 			if (!c.owner || !c.owner.gameObject.activeInHierarchy) { Finish(c); return; }
