@@ -77,8 +77,7 @@ namespace UnityEngine
 		/// <summary>A template that Instantiate copies as an active object; it takes no part in the scene.</summary>
 		public static GameObject Prefab(string name, string tag = "Untagged")
 		{
-			var g = new GameObject(name) { tag = tag, active = false, prefab = true };
-			return g;
+			return new GameObject(name) { tag = tag, active = false, prefab = true };
 		}
 
 		/// <summary>Loads a scene at once: everything not kept with DontDestroyOnLoad goes, the scene is built and woken.</summary>
@@ -220,7 +219,7 @@ namespace UnityEngine
 			foreach (Transform child in g.transform) Activate(child.gameObject);
 		}
 
-		internal static void Deactivated(GameObject g)
+		internal static void StopInactiveCoroutines()
 		{
 			coroutines.RemoveAll(c => !c.owner.gameObject.activeInHierarchy);
 		}

@@ -74,7 +74,7 @@ namespace UnityEngine
 			if (active == value) return;
 			bool was = activeInHierarchy;
 			active = value;
-			if (was && !activeInHierarchy) Engine.Deactivated(this);
+			if (was && !activeInHierarchy) Engine.StopInactiveCoroutines();
 			if (!was && activeInHierarchy) Engine.Activate(this);
 		}
 
