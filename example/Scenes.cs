@@ -16,7 +16,7 @@ public static class Scenes
 
 	public static void Register()
 	{
-		Action[] builds = { Logo, Menu, CarSelection, Game, Milestone, Selection, Fight, Splash, Plain, Plain, Plain };
+		Action[] builds = { Logo, Menu, CarSelection, Game, Milestone, Selection, Fight, Splash, Plain, Game, Menu };
 		for (int i = 0; i < Names.Length; i++)
 		{
 			Action build = builds[i];
@@ -53,7 +53,7 @@ public static class Scenes
 		return cam;
 	}
 
-	/// <summary>Help, First and Menu1: scenes that the code loads and that hold no script of the game.</summary>
+	/// <summary>Help: a scene that the code loads and that holds no script of the game.</summary>
 	static void Plain() { Common(); }
 
 	static void Logo()

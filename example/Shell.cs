@@ -90,7 +90,7 @@ public static class Shell
 		var type = typeof(Main).Assembly.GetType(objectName);
 		var instance = type?.GetProperty("Instance", BindingFlags.Public | BindingFlags.Static)?.GetValue(null);
 		var m = type?.GetMethods().FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (value == null ? 0 : 1));
-		if (m == null) { Engine.Print("no object " + objectName); return; }
+		if (m == null || !m.IsStatic && instance == null) { Engine.Print("no object " + objectName); return; }
 		object result = m.Invoke(m.IsStatic ? null : instance, value == null ? null : new[] { Convert.ChangeType(value, m.GetParameters()[0].ParameterType) });
 		if (m.ReturnType != typeof(void)) Engine.Print(target + " = " + Format(result));
 	}
@@ -122,7 +122,7 @@ public static class Shell
 		var body = g.GetComponent<Rigidbody2D>();
 		if (body != null) s += " velocity " + body.velocity;
 		var animator = g.GetComponent<Animator>();
-		if (animator != null) s += " animator{" + string.Join(", ", animator.parameters.Select(p => p.Key + "=" + p.Value)) + "}";
+		if (animator != null) s += " animator{" + string.Join(", ", animator.parameters.Select(p => p.Key + "=" + p.Value)) + "}" + (animator.enabled ? "" : " off");
 		foreach (var label in GUI.labels.Where(l => l.Item1 == g))
 			s += " label \"" + label.Item3 + "\" at x " + label.Item2.x + (label.Item4 == null ? "" : " size " + label.Item4.fontSize);
 		var scripts = g.GetComponents<MonoBehaviour>().Where(b => b.enabled && !(b is iTween)).Select(b => b.GetType().Name);

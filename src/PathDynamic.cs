@@ -84,8 +84,9 @@ public class PathDynamic : MonoBehaviour {
 		{
 			timer.SetActive(false);
 			
-			// Restores the turn speed that was saved when the pickup was taken.
+			// Restores the turn and background speed that was saved when the pickup was taken.
 			Plyer_Control.turnSpeed = tempspeed;
+			BgScroller.bgsped = tempspeed;
 			
 			tempspeed = 0;
 			Time.timeScale=1;

@@ -1,9 +1,10 @@
 using UnityEngine;
 
 /// <summary>
-/// Drives the car. While the game is on, a tap that is not on a button turns the car between
-/// right and up and scores 1; a tap while the car stands (turnSpeed 0, as at a tutorial hint)
-/// also sets it going again at speed.
+/// Drives the car. While the game is on, the first tap of a run that is not on a button only sets
+/// the standing car going up at speed; each later one turns the car between right and up and
+/// scores 1, and a tap while the car stands (turnSpeed 0, as at a tutorial hint) also sets it
+/// going again at speed.
 /// </summary>
 public class Plyer_Control : MonoBehaviour {
 
@@ -17,6 +18,7 @@ public class Plyer_Control : MonoBehaviour {
 	public GameObject Score;
 	public int ScoreCount;
 	public float speed = 5f;
+	bool started;
 
 	void Start () {
 		TriggerRight = false;
@@ -32,9 +34,12 @@ public class Plyer_Control : MonoBehaviour {
 				turnSpeed = speed;
 				BgScroller.bgsped = speed;
 			}
-			TriggerRight = !TriggerRight;
-			TriggerUp = !TriggerRight;
-			ScoreCount += 1;
+			if (started) {
+				TriggerRight = !TriggerRight;
+				TriggerUp = !TriggerRight;
+				ScoreCount += 1;
+			}
+			started = true;
 		}
 		// The car moves along its direction at the current speed.
 		if (TriggerRight)

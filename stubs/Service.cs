@@ -1,7 +1,10 @@
 // Stand-in for the ad service (no ads are shown): CallShowAds prints that an ad shows, and
-// CallVideo answers every active script that implements SaveByVideoInteface with one outcome,
-// RewardPlayer unless the host set Outcome to AdsSkipped or NoAdsFound.
+// CallVideo answers the active scripts that implement SaveByVideoInteface on the object of the
+// button that asked (EventSystem's selected object or one of its parents), or every active one
+// when no button is selected, with one outcome: RewardPlayer unless the host set Outcome to
+// AdsSkipped or NoAdsFound.
 using UnityEngine;
+using UnityEngine.EventSystems;
 
 public interface SaveByVideoInteface {
 	void RewardPlayer ();
@@ -22,9 +25,10 @@ public class Service : MonoBehaviour {
 	public void CallVideo (int arg0)
 	{
 		Engine.Print ("[ad] rewarded video " + arg0 + ": " + Outcome);
+		GameObject button = EventSystem.current == null ? null : EventSystem.current.currentSelectedGameObject;
 		foreach (MonoBehaviour listener in FindObjectsOfType<MonoBehaviour> ()) {
 			SaveByVideoInteface answer = listener as SaveByVideoInteface;
-			if (answer == null || !listener.enabled)
+			if (answer == null || !listener.enabled || !Asked (button, listener.transform))
 				continue;
 			if (Outcome == "AdsSkipped")
 				answer.AdsSkipped ();
@@ -33,5 +37,16 @@ public class Service : MonoBehaviour {
 			else
 				answer.RewardPlayer ();
 		}
+	}
+
+	/// <summary>Whether the listener is on the button's object or one of its parents; any listener when no button is selected.</summary>
+	static bool Asked (GameObject button, Transform listener)
+	{
+		if (button == null)
+			return true;
+		for (Transform t = button.transform; t != null; t = t.parent)
+			if (t == listener)
+				return true;
+		return false;
 	}
 }

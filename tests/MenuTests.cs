@@ -55,9 +55,8 @@ public class MenuTests : Play
 		var label = GUI.labels.Single();
 		Assert.Equal("Loading...", label.Item3);
 		Assert.Equal(162, label.Item4.fontSize);
-		Run("call Logo_handler.G");
-		Engine.Step();
-		Assert.Equal(2, GUI.labels.Count);
+		Run("call Logo_handler.G", "wait 0.1");
+		Assert.Equal(1, Printed("[gui] LoadingScript \"Loading...\" at x 378"));
 	}
 
 	[Fact]

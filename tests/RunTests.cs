@@ -89,6 +89,9 @@ public class RunTests : Play
 		Run("call popup_OutOfMoves.Btn_Wait", "wait 0.1");
 		Assert.False(Active("popup_OutOfMoves"));
 		Assert.Equal("Selection", Scene);
+		Run("call MySelectionController.startGame", "call popup_OutOfMoves.Btn_WatchVIdeo");
+		Assert.False(Active("popup_OutOfMoves"));
+		Assert.Equal(0, KeysHandler.Instance.getKeys());
 	}
 
 	[Fact]
@@ -132,9 +135,11 @@ public class RunTests : Play
 		PlayerPrefs.SetInt("TotalScore", 100);
 		Load("Game");
 		Run("wait 0.1", "tap", "wait 1");
-		Assert.Equal(new Vector2(5, 0), Get<Rigidbody2D>("Player").velocity);
+		Assert.Equal(new Vector2(0, 5), Get<Rigidbody2D>("Player").velocity);
+		Assert.Equal("0", TextOf("CurrentScore"));
 		Assert.Equal("1m", TextOf("Distance"));
-		Run("trigger Player Gift", "wait 0.1");
+		Run("tap", "trigger Player Gift", "wait 0.1");
+		Assert.Equal(new Vector2(5, 0), Get<Rigidbody2D>("Player").velocity);
 		Assert.Equal("6", TextOf("CurrentScore"));
 		Assert.True(Obj("PlusFive(Clone)").transform.localPosition.y > 0.9f);
 		Run("tap", "trigger Player Border");
@@ -156,7 +161,7 @@ public class RunTests : Play
 	{
 		PlayerPrefs.SetInt("Best", 9);
 		Load("Game");
-		Run("wait 0.1", "tap", "trigger Player Border");
+		Run("wait 0.1", "tap", "tap", "trigger Player Border");
 		Assert.Equal(9, Pref("Best"));
 		Assert.Equal("9", TextOf("BestScore"));
 		Assert.Equal(1, Pref("TotalScore"));
@@ -174,6 +179,7 @@ public class RunTests : Play
 		Assert.Equal(2.5f, Plyer_Control.turnSpeed);
 		Run("wait 0.2");
 		Assert.Equal(5f, Plyer_Control.turnSpeed);
+		Assert.Equal(5f, BgScroller.bgsped);
 		Assert.False(Active("Timer"));
 		Run("trigger Player PowerRed");
 		Assert.Equal(7.5f, Plyer_Control.turnSpeed);
@@ -185,7 +191,7 @@ public class RunTests : Play
 		Assert.Equal(5f, Plyer_Control.turnSpeed);
 		Run("wait 0.1", "trigger Player Corner2");
 		Assert.True(Plyer_Control.TriggerRight);
-		Assert.Equal("3", TextOf("CurrentScore"));
+		Assert.Equal("2", TextOf("CurrentScore"));
 	}
 
 	[Fact]
@@ -198,6 +204,7 @@ public class RunTests : Play
 		Assert.Equal(new Vector3(-50, -100, 0), Obj("TapToTurn").transform.localPosition);
 		Run("tap");
 		Assert.Equal(5f, Plyer_Control.turnSpeed);
+		Assert.True(Plyer_Control.TriggerRight);
 		Run("trigger Player CornerHelp2");
 		Assert.Equal(new Vector3(50, 100, 0), Obj("TapToTurn").transform.localPosition);
 		Run("tap", "trigger Player CornerHelp1");
@@ -209,13 +216,15 @@ public class RunTests : Play
 	public void BackgroundScrollsWhileTheGameIsOnAndRecyclesATileAboveTheOther()
 	{
 		Load("Game");
+		Run("wait 0.1", "tap");
+		float y = Obj("BG1").transform.localPosition.y;
 		Run("wait 1");
-		Near(-5, Obj("BG1").transform.localPosition.y);
-		Near(5, Obj("BG2").transform.localPosition.y);
+		Near(y - 5, Obj("BG1").transform.localPosition.y);
+		Near(y + 5, Obj("BG2").transform.localPosition.y);
 		Run("trigger BgSpawner BG1");
-		Near(15, Obj("BG1").transform.localPosition.y);
+		Near(y + 15, Obj("BG1").transform.localPosition.y);
 		Run("trigger Player Border", "wait 1");
-		Near(5, Obj("BG2").transform.localPosition.y);
+		Near(y + 5, Obj("BG2").transform.localPosition.y);
 	}
 
 	[Fact]
@@ -227,7 +236,9 @@ public class RunTests : Play
 		Assert.Equal("0/10", TextOf("StatusHUD"));
 		for (int i = 0; i < 9; i++) Run("trigger Player Gift");
 		Assert.Equal("9/10", TextOf("StatusHUD"));
-		Run("trigger Player Gift", "wait 0.5");
+		Run("trigger Player Gift");
+		SaveTime("time1", -30);
+		Run("wait 0.5");
 		Assert.Equal(1, KeysHandler.Instance.getKeys());
 		Assert.Equal(Vector3.one, Obj("challegeCompletedHUD").transform.localScale);
 		Assert.False(Active("CurrentChallengeStatus"));

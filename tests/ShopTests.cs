@@ -59,10 +59,12 @@ public class ShopTests : Play
 		Run("call SelectionController.onLeft", "call SelectionController.OnPlay", "wait 0.5");
 		Assert.Equal(1, Pref("CarSelect"));
 		Assert.Equal("First", Scene);
+		Assert.True(Active("Player"));
 		Run("load CarSelection", "call SelectionController.onLeft");
 		Assert.Equal("Car3", Get<Image>("Car").sprite.name);
 		Run("call SelectionController.onBack", "wait 0.5");
 		Assert.Equal("Menu1", Scene);
+		Assert.True(Active("Main"));
 	}
 
 	[Fact]

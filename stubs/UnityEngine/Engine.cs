@@ -34,6 +34,7 @@ namespace UnityEngine
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		static readonly List<Tuple<MonoBehaviour, string, float, int>> invokes = new List<Tuple<MonoBehaviour, string, float, int>>();
 		static readonly List<KeyValuePair<Object, float>> doomed = new List<KeyValuePair<Object, float>>();
+		static List<string> lastLabels = new List<string>();
 		internal static bool building;
 		internal static int pendingLoad = -1;
 		internal static MonoBehaviour current;
@@ -60,7 +61,7 @@ namespace UnityEngine
 			Time.Reset();
 			Random.InitState(0);
 			Application.Reset();
-			frame = 0; pendingLoad = -1; spectrum = null; building = false;
+			frame = 0; pendingLoad = -1; spectrum = null; building = false; lastLabels.Clear();
 		}
 
 		internal static void Register(GameObject g) { objects.Add(g); }
@@ -106,7 +107,7 @@ namespace UnityEngine
 			Application.isLoadingLevel = true;
 		}
 
-		/// <summary>Runs one frame of 1/60 s: Start, Update, coroutines, Invoke, physics, OnGUI, destroys, scene load.</summary>
+		/// <summary>Runs one frame of 1/60 s: Start, Update, coroutines, Invoke, physics, OnGUI (its labels printed when they change), destroys, scene load.</summary>
 		public static void Step()
 		{
 			frame++;
@@ -129,6 +130,9 @@ namespace UnityEngine
 			foreach (var body in FindAll<Rigidbody2D>()) body.Move(Time.deltaTime);
 			GUI.labels.Clear();
 			foreach (var b in Behaviours()) Call(b, "OnGUI");
+			var labels = GUI.labels.Select(l => "[gui] " + l.Item1.name + " \"" + l.Item3 + "\" at x " + l.Item2.x).ToList();
+			if (!labels.SequenceEqual(lastLabels)) labels.ForEach(Print);
+			lastLabels = labels;
 			foreach (var c in coroutines.Where(c => c.wait is WaitForEndOfFrame).ToList()) Resume(c);
 			foreach (var d in doomed.Where(d => d.Value <= Time.time).ToList())
 			{

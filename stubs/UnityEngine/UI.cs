@@ -19,7 +19,9 @@ namespace UnityEngine.UI
 
 	public class Slider : Behaviour
 	{
-		public float value;
+		float current;
+		/// <summary>Kept within 0..1, as the engine keeps a slider of that range.</summary>
+		public float value { get { return current; } set { current = Mathf.Clamp01(value); } }
 	}
 }
 
