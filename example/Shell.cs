@@ -83,7 +83,8 @@ public static class Shell
 		var g = GameObject.Find(objectName);
 		if (g != null)
 		{
-			if (EventSystem.current != null) EventSystem.current.currentSelectedGameObject = g;
+			var events = EventSystem.current;
+			if (events != null) events.currentSelectedGameObject = g;
 			g.SendMessage(method, value);
 			return;
 		}

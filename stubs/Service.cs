@@ -25,7 +25,8 @@ public class Service : MonoBehaviour {
 	public void CallVideo (int arg0)
 	{
 		Engine.Print ("[ad] rewarded video " + arg0 + ": " + Outcome);
-		GameObject button = EventSystem.current == null ? null : EventSystem.current.currentSelectedGameObject;
+		EventSystem events = EventSystem.current;
+		GameObject button = events == null ? null : events.currentSelectedGameObject;
 		foreach (MonoBehaviour listener in FindObjectsOfType<MonoBehaviour> ()) {
 			SaveByVideoInteface answer = listener as SaveByVideoInteface;
 			if (answer == null || !listener.enabled || !Asked (button, listener.transform))

@@ -152,7 +152,7 @@ namespace UnityEngine
 		public static void Tap()
 		{
 			Input.mouseDown = true;
-			var events = Object.FindObjectOfType<EventSystems.EventSystem>();
+			var events = EventSystems.EventSystem.current;
 			if (events != null) events.currentSelectedGameObject = null;
 		}
 
