@@ -30,11 +30,14 @@ public class Main : MonoBehaviour
  
     void Start()
     {
-        // Ismusic and IsSound are never assigned before this point, so both prefs are reset to 0
-        // (on) every time the menu loads.
-        PlayerPrefs.SetInt("Ismusic", Ismusic);
-        PlayerPrefs.SetInt("IsSound", IsSound);
-        GameSound.GetComponent<AudioSource>().GetComponent<AudioSource>().Play();
+        // The saved settings are read, not reset; a stored 0 (the default) means on, so the music
+        // plays unless it was turned off.
+        Ismusic = PlayerPrefs.GetInt("Ismusic");
+        IsSound = PlayerPrefs.GetInt("IsSound");
+        if (Ismusic == 0)
+        {
+            GameSound.GetComponent<AudioSource>().GetComponent<AudioSource>().Play();
+        }
 		// Index comes straight from the saved CarSelect pref; it must stay within trailParticle's
 		// length, and with no saved value car 0's trail is shown.
 		trailParticle[PlayerPrefs.GetInt("CarSelect")].SetActive(true);

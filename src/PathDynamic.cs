@@ -226,9 +226,12 @@ public class PathDynamic : MonoBehaviour {
 			Plyer_Control.IsGameon = false;
 			gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(0,0);
 			CurrentScore.GetComponent<Text>().text = string.Empty+gameObject.GetComponent<Plyer_Control>().ScoreCount;				
-			TotalScore += gameObject.GetComponent<Plyer_Control>().ScoreCount;
-			
-			PlayerPrefs.SetInt("TotalScore",TotalScore);
+			// Only the first Border hit of a run (flag still set) adds the run to the saved totals.
+			if(flag)
+			{
+				TotalScore += gameObject.GetComponent<Plyer_Control>().ScoreCount;
+				PlayerPrefs.SetInt("TotalScore",TotalScore);
+			}
 			
 			if(gameObject.GetComponent<Plyer_Control>().ScoreCount > Best)
 			{
@@ -238,7 +241,8 @@ public class PathDynamic : MonoBehaviour {
 			BestScore.GetComponent<Text>().text = string.Empty+Best;
 
 
-			MilestoneTaskHandler.Instance.setDistanceTravelled((int)tempD_travelled);
+			if(flag)
+				MilestoneTaskHandler.Instance.setDistanceTravelled((int)tempD_travelled);
 			enableGameOverCanvas();
 			// With no turn left, the out-of-turns popup is shown. Otherwise the time of the used
 			// turn is saved.

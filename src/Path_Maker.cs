@@ -69,11 +69,11 @@ public class Path_Maker : MonoBehaviour {
 				
 			tempBorder=Instantiate(Border); 																//Instantiating border
 			// Border pieces sit flush inside the right and left edges of the block, each offset by
-			// half the road width minus half the border width.
-			tempBorder.transform.localPosition=new Vector3(tempPosition.x+temp.transform.localScale.x/2-tempBorder.transform.localScale.x/2,tempPosition.y+tempBorder.transform.localScale.y,0);  	//reposition borders
+			// half the road width minus half the border width, at the block's centre height.
+			tempBorder.transform.localPosition=new Vector3(tempPosition.x+temp.transform.localScale.x/2-tempBorder.transform.localScale.x/2,temp.transform.localPosition.y,0);  	//reposition borders
 			
 			tempBorder=Instantiate(Border);																//Instantiating border
-			tempBorder.transform.localPosition=new Vector3(tempPosition.x-temp.transform.localScale.x/2+tempBorder.transform.localScale.x/2,tempPosition.y+tempBorder.transform.localScale.y,0);   //reposition borders
+			tempBorder.transform.localPosition=new Vector3(tempPosition.x-temp.transform.localScale.x/2+tempBorder.transform.localScale.x/2,temp.transform.localPosition.y,0);   //reposition borders
 			
 			tempPosition=temp.transform.localPosition;									//setting position to current block
 			tempScale=temp.transform.localScale;										// settting scale to current block

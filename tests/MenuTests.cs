@@ -84,10 +84,12 @@ public class MenuTests : Play
 	{
 		PlayerPrefs.SetInt("CarSelect", 2);
 		PlayerPrefs.SetInt("Ismusic", 1);
+		PlayerPrefs.SetInt("IsSound", 1);
 		Load("Menu");
 		Run("wait 0.1");
-		Assert.Equal(0, Pref("Ismusic"));
-		Assert.True(Get<AudioSource>("GameSound").isPlaying);
+		Assert.Equal(1, Pref("Ismusic"));
+		Assert.Equal(1, Pref("IsSound"));
+		Assert.False(Get<AudioSource>("GameSound").isPlaying);
 		Assert.True(Active("Trail2"));
 		Run("tap", "wait 5");
 		Assert.Equal(Vector3.zero, Obj("gameName").transform.position);
@@ -103,6 +105,7 @@ public class MenuTests : Play
 	{
 		Load("Menu");
 		Run("wait 0.1", "call Main.onSetting", "tap", "wait 0.5");
+		Assert.True(Get<AudioSource>("GameSound").isPlaying);
 		Assert.Equal(Vector3.one, Obj("SettingMenu").transform.localScale);
 		Assert.Equal(0, Printed("[tween] Move gameName (0, 0, 0) over 5 s"));
 		Run("call Main.onMusic");

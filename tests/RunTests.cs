@@ -152,6 +152,8 @@ public class RunTests : Play
 		Assert.Equal(1, MilestoneTaskHandler.Instance.getDistanceTravelled());
 		Assert.True(Active("GameOver") && !Active("Score") && !Active("Distance"));
 		Run("trigger Player Border");
+		Assert.Equal(107, Pref("TotalScore"));
+		Assert.Equal(1, MilestoneTaskHandler.Instance.getDistanceTravelled());
 		Assert.Equal(1, Printed("[ad] an ad shows"));
 		Assert.Equal(1, MilestoneTaskHandler.Instance.getsetNumbersOfTimesPlayed());
 	}
