@@ -28,32 +28,30 @@ public class KeysHandler {
     }	
 	
 	/// <summary>
-	/// Adds arg0 to the saved total; a negative value lowers it. A missing key reads as 0.
+	/// Adds amount to the saved total; a negative value lowers it. A missing key reads as 0.
 	/// </summary>
-	public void setKeys(int arg0)
+	public void setKeys(int amount)
 	{
 		int totalKeys=PlayerPrefs.GetInt (KEYS_COUNT);		
-		totalKeys = totalKeys + arg0;				
+		totalKeys = totalKeys + amount;				
 		PlayerPrefs.SetInt(KEYS_COUNT, totalKeys);
 	}
 	
 	public int getKeys()
 	{
-		int totalKeys=PlayerPrefs.GetInt (KEYS_COUNT);
-		return totalKeys;
+		return PlayerPrefs.GetInt (KEYS_COUNT);
 	}
 	
-	public void setMoney(int arg0)
+	public void setMoney(int amount)
 	{
 		int totalMoney=PlayerPrefs.GetInt(MONEY);
-		totalMoney = totalMoney + arg0;
+		totalMoney = totalMoney + amount;
 		
 		PlayerPrefs.SetInt(MONEY,totalMoney);
 	}
 	
 	public int getMoney()
 	{
-		int totalMoney=PlayerPrefs.GetInt(MONEY);
-		return totalMoney;
+		return PlayerPrefs.GetInt(MONEY);
 	}	
 }

@@ -122,20 +122,20 @@ public class MilestoneSceneController : MonoBehaviour {
 		}
 	}
 	float timer = 0.0f;
-	public void open_Pop_Up(int arg0)
+	public void open_Pop_Up(int task)
 	{
 		if(MenuSystem.int_Volume == 1){
 			GameObject.FindGameObjectWithTag ("audio_Button").GetComponent <AudioSource>().Play();
 		}
 		// Only a finished task pays out. Its y value is added to the key count, the task is marked
 		// taken and its key is hidden.
-		if(milestoneTarget[arg0].z >=1)
+		if(milestoneTarget[task].z >=1)
 		{
-			KeysHandler.Instance.setKeys ((int)milestoneTarget[arg0].y);
+			KeysHandler.Instance.setKeys ((int)milestoneTarget[task].y);
 			StartCoroutine(this.changeIntVal(KeysHandler.Instance.getKeys(), KeysHUDText, ""));
-			this.GetComponent<MilestoneTask>().setKeysTakenStatus(arg0);
+			this.GetComponent<MilestoneTask>().setKeysTakenStatus(task);
 			KeysHUDParent.GetComponent<Animator>().SetTrigger("update_key");
-			Key[arg0].SetActive (false);
+			Key[task].SetActive (false);
 		}
 		else if(isPopUpOpen)
 		{
@@ -144,15 +144,15 @@ public class MilestoneSceneController : MonoBehaviour {
 		else
 		{
 			// Remembered for open_Pop_up_, which shows this task's key reward in the popup.
-			temp_keys0 = arg0;
+			popUpTask = task;
 			open_Pop_up_();
 		}
 	}
-	int temp_keys0;
+	int popUpTask;
 	void open_Pop_up_()
 	{
 		isPopUpOpen = true;
-		popUpKeys.GetComponent<Text> ().text = "" + (int)milestoneTarget[temp_keys0].y;
+		popUpKeys.text = "" + (int)milestoneTarget[popUpTask].y;
 		iTween.ScaleTo (popUp, new Vector3(1,1,1),0.5f);
 	}
 	
@@ -229,31 +229,31 @@ public class MilestoneSceneController : MonoBehaviour {
 	/// Counts from 0 up to target over duration seconds, truncating each step. With a target of
 	/// 200, about 100 shows at 0.75 s.
 	/// </summary>
-	IEnumerator changeIntVal(int target, GameObject arg0, string str0)
+	IEnumerator changeIntVal(int target, GameObject label, string prefix)
 	{
 		int start = 0;	
 		
 		for (float timer = 0; timer < duration; timer += Time.deltaTime) {
 			float progress = timer / duration;	
-			arg0.GetComponent<Text>().text = str0 + (int)Mathf.Lerp(start, target, progress);		
+			label.GetComponent<Text>().text = prefix + (int)Mathf.Lerp(start, target, progress);		
 			yield return null;
 		}
 		// The loop exits before progress reaches 1, so the exact target is written here.
-		arg0.GetComponent<Text>().text = str0 + target;
+		label.GetComponent<Text>().text = prefix + target;
 	}
 	
-	IEnumerator changeProgressBar(float target, GameObject arg0)
+	IEnumerator changeProgressBar(float target, GameObject bar)
 	{
 		int start = 0;		
 		
 		for (float timer = 0; timer < duration; timer += Time.deltaTime) {
 			float progress = timer / duration;			
-			arg0.GetComponent<Image>().fillAmount =  Mathf.Lerp(start, target, progress);			
+			bar.GetComponent<Image>().fillAmount =  Mathf.Lerp(start, target, progress);			
 			yield return null;
 		}
 		
 		// Same final write as in changeIntVal, so the bar ends exactly at target.
-		arg0.GetComponent<Image>().fillAmount = target;
+		bar.GetComponent<Image>().fillAmount = target;
 	}
 	
 	
@@ -261,117 +261,117 @@ public class MilestoneSceneController : MonoBehaviour {
 	{
 		// Remaining count toward the goal. For example, 1200 collected shows 3800 left. At zero or
 		// below the label reads done.
-		int temp = 5000 -MilestoneTaskHandler.Instance.getSpeedBoosterCollected ();
-		if (temp <= 0)
+		int remaining = 5000 -MilestoneTaskHandler.Instance.getSpeedBoosterCollected ();
+		if (remaining <= 0)
 		{
-			temp = 0;
+			remaining = 0;
 			collect5kBoost.GetComponent<Text>().text = "Done...!";					
 		}
 		else
 		{
-			collect5kBoost.GetComponent<Text>().text = "收集"+temp+"个加速器";
+			collect5kBoost.GetComponent<Text>().text = "收集"+remaining+"个加速器";
 		}
 	}
 	void updateCollect10kStars()
 	{
-		int temp = 10000 - MilestoneTaskHandler.Instance.getCoinsCollected();
-		if (temp <= 0) {
-			temp = 0;
+		int remaining = 10000 - MilestoneTaskHandler.Instance.getCoinsCollected();
+		if (remaining <= 0) {
+			remaining = 0;
 			collect10kStars.GetComponent<Text>().text = "Done...!";					
 		} else {
-			collect10kStars.GetComponent<Text>().text = "收集"+temp+"个星星";
+			collect10kStars.GetComponent<Text>().text = "收集"+remaining+"个星星";
 		}
 	}
 	void updateCollect5kfreeze()
 	{
-		int temp = 5000 -MilestoneTaskHandler.Instance.getTimeFreezeCollected ();
-		if (temp <= 0)
+		int remaining = 5000 -MilestoneTaskHandler.Instance.getTimeFreezeCollected ();
+		if (remaining <= 0)
 		{
-			temp = 0;
+			remaining = 0;
 			collect5kfreeze.GetComponent<Text>().text = "Done...!";					
 		}
 		else
 		{
-			collect5kfreeze.GetComponent<Text>().text = "收集"+temp+"个冰柜";
+			collect5kfreeze.GetComponent<Text>().text = "收集"+remaining+"个冰柜";
 		}
 	}	
 	void updateWelcm5Th()
 	{
-		int temp = 5 -MilestoneTaskHandler.Instance.getNumberOfDaysPlayed_5 ();
-		if (temp <= 0)
+		int remaining = 5 -MilestoneTaskHandler.Instance.getNumberOfDaysPlayed_5 ();
+		if (remaining <= 0)
 		{
-			temp = 0;
+			remaining = 0;
 			welcm5Th.GetComponent<Text>().text = "Done...!";					
 		}
 		else
 		{
-			welcm5Th.GetComponent<Text>().text = "玩"+temp+"天";
+			welcm5Th.GetComponent<Text>().text = "玩"+remaining+"天";
 		}	
 	}
 	void updateWelcm10Th()
 	{
-		int temp = 10 -MilestoneTaskHandler.Instance.getNumberOfDaysPlayed_10 ();
-		if (temp <= 0)
+		int remaining = 10 -MilestoneTaskHandler.Instance.getNumberOfDaysPlayed_10 ();
+		if (remaining <= 0)
 		{
-			temp = 0;
+			remaining = 0;
 			welcm10Th.GetComponent<Text>().text = "Done...!";					
 		}
 		else
 		{
-			welcm10Th.GetComponent<Text>().text = "第"+temp+"天";
+			welcm10Th.GetComponent<Text>().text = "第"+remaining+"天";
 		}
 	}
 	void updatePlay100Time()
 	{
 		// The goal of 500 matches the threshold in Task_12, so the label and the bar agree.
-		int temp = 500 - MilestoneTaskHandler.Instance.getsetNumbersOfTimesPlayed ();
-		if (temp <= 0) {
-			temp = 0;
+		int remaining = 500 - MilestoneTaskHandler.Instance.getsetNumbersOfTimesPlayed ();
+		if (remaining <= 0) {
+			remaining = 0;
 			Play100Time.GetComponent<Text>().text = "Done...!";					
 		} else {
-			Play100Time.GetComponent<Text>().text = "玩"+temp+"次";
+			Play100Time.GetComponent<Text>().text = "玩"+remaining+"次";
 		}
 	}
 	void updateRefule10Time()
 	{
-		int temp = 10 - MilestoneTaskHandler.Instance.getNumberOfRefilled ();
-		if (temp <= 0) {
-			temp = 0;
+		int remaining = 10 - MilestoneTaskHandler.Instance.getNumberOfRefilled ();
+		if (remaining <= 0) {
+			remaining = 0;
 			Refule10Time.GetComponent<Text>().text = "Done...!";					
 		} else {
-			Refule10Time.GetComponent<Text>().text = "Refuel "+ temp + " Times";
+			Refule10Time.GetComponent<Text>().text = "Refuel "+ remaining + " Times";
 		}
 	}
 	
 	void updateRefule20Time()
 	{
-		int temp = 20 - MilestoneTaskHandler.Instance.getNumberOfRefilled ();
-		if (temp <= 0) {
-			temp = 0;
+		int remaining = 20 - MilestoneTaskHandler.Instance.getNumberOfRefilled ();
+		if (remaining <= 0) {
+			remaining = 0;
 			Refule20Time.GetComponent<Text>().text = "Done...!";					
 		} else {
-			Refule20Time.GetComponent<Text>().text = "Refuel "+ temp + " Times";
+			Refule20Time.GetComponent<Text>().text = "Refuel "+ remaining + " Times";
 		}
 	}
 	void updateTravel1000k()
 	{
 		// The goal of 100000 matches Task_14, and 10000 below matches Task_8.
-		int temp = 100000 - MilestoneTaskHandler.Instance.getDistanceTravelled ();
-		if (temp <= 0) {
-			temp = 0;
+		int remaining = 100000 - MilestoneTaskHandler.Instance.getDistanceTravelled ();
+		if (remaining <= 0) {
+			remaining = 0;
 			Travel1000k.GetComponent<Text>().text = "Done...!";					
 		} else {
-			Travel1000k.GetComponent<Text>().text = "行走" + temp + "m";
+			Travel1000k.GetComponent<Text>().text = "行走" + remaining + "m";
 		}
 	}
 	void updateTravel10k()
 	{
-		int temp = 10000 - MilestoneTaskHandler.Instance.getDistanceTravelled ();
-		if (temp <= 0) {
-			temp = 0;
+		int remaining = 10000 - MilestoneTaskHandler.Instance.getDistanceTravelled ();
+		if (remaining <= 0) {
+			remaining = 0;
 			Travel10k.GetComponent<Text>().text = "Done...!";					
 		} else {
-			Travel10k.GetComponent<Text>().text = "行走" + temp + "m";
+			Travel10k.GetComponent<Text>().text = "行走" + remaining + "m";
 		}
 	}
 

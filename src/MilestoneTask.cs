@@ -37,33 +37,32 @@ public class MilestoneTask : MonoBehaviour {
 		}		
 	}
 
-	public void setKeysTakenStatus(int arg0)
+	public void setKeysTakenStatus(int task)
 	{
-		PlayerPrefs.SetInt (IS_KEYS_TAKEN + arg0, 1);
+		PlayerPrefs.SetInt (IS_KEYS_TAKEN + task, 1);
 	}
 	
-	public bool getKeysTakenStatus(int arg0)
+	public bool getKeysTakenStatus(int task)
 	{
-		int temp = PlayerPrefs.GetInt (IS_KEYS_TAKEN + arg0);
-		if (temp == 0) {
+		if (PlayerPrefs.GetInt (IS_KEYS_TAKEN + task) == 0) {
 			return false;
 		}
 		return true;
 	}	
 
-	float getTaskStatus(int arg0)
+	float getTaskStatus(int task)
 	{
-		return PlayerPrefs.GetFloat ("Task_" + arg0);
+		return PlayerPrefs.GetFloat ("Task_" + task);
 	}
 	
-	void setStatus(int TaskCount, float TaskStatus)
+	void setStatus(int task, float TaskStatus)
 	{
-		PlayerPrefs.SetFloat ("Task_" + TaskCount, TaskStatus);
+		PlayerPrefs.SetFloat ("Task_" + task, TaskStatus);
 	}
 	
-	public float checkProgress(int arg0)
+	public float checkProgress(int task)
 	{
-			switch (arg0) {
+			switch (task) {
 			case 0:
 				return getTaskStatus (0);				
 			case 1:
@@ -102,9 +101,9 @@ public class MilestoneTask : MonoBehaviour {
 		}
 	}
 
-	void updateTask(int arg0)
+	void updateTask(int task)
 	{
-		switch (arg0) {
+		switch (task) {
 		case 0:
 			Task_0(0);
 			break;
@@ -157,148 +156,135 @@ public class MilestoneTask : MonoBehaviour {
 		}
 	}
 
-	void Task_0(int arg0)
+	void Task_0(int task)
 	{
 			// Task 0 is always finished.
-			PlayerPrefs.SetFloat ("Task_" + arg0,1);		
+			PlayerPrefs.SetFloat ("Task_" + task,1);		
 	}
-	void Task_2(int arg0)
+	void Task_2(int task)
 	{
-		int coins = MilestoneTaskHandler.Instance.getSpeedBoosterCollected ();
-		Debug.Log ("speed boosters :" + coins);
-		if (coins >= 5000) {
-			PlayerPrefs.SetFloat ("Task_" + arg0,1);		
+		int boosters = MilestoneTaskHandler.Instance.getSpeedBoosterCollected ();
+		Debug.Log ("speed boosters :" + boosters);
+		if (boosters >= 5000) {
+			PlayerPrefs.SetFloat ("Task_" + task,1);		
 		} else {
 			// 0.0002 per booster reaches 1 at 5000. For example, 2500 gives 0.5.
-			float temp = (0.0002f * coins);
-			PlayerPrefs.SetFloat ("Task_"+arg0, temp);
+			PlayerPrefs.SetFloat ("Task_"+task, 0.0002f * boosters);
 		}
 	}
-	void Task_3(int arg0)
+	void Task_3(int task)
 	{
-		int temp = MilestoneTaskHandler.Instance.getTweeter ();
 		// The stored flag is 0 or 1, so the fraction is either empty or full.
-		PlayerPrefs.SetFloat ("Task_"+arg0, temp);
+		PlayerPrefs.SetFloat ("Task_"+task, MilestoneTaskHandler.Instance.getTweeter ());
 	}
 
-	void Task_4(int arg0)
+	void Task_4(int task)
 	{
-		int temp = MilestoneTaskHandler.Instance.getEverplayShare ();
-		PlayerPrefs.SetFloat ("Task_"+arg0, temp);
+		PlayerPrefs.SetFloat ("Task_"+task, MilestoneTaskHandler.Instance.getEverplayShare ());
 	}
 
-	void Task_5(int arg0)
+	void Task_5(int task)
 	{
-		int temp = MilestoneTaskHandler.Instance.getRateGame ();
-		PlayerPrefs.SetFloat ("Task_"+arg0, temp);
+		PlayerPrefs.SetFloat ("Task_"+task, MilestoneTaskHandler.Instance.getRateGame ());
 	}
 
-	void Task_6(int arg0)
+	void Task_6(int task)
 	{
 		int days = MilestoneTaskHandler.Instance.getNumberOfDaysPlayed_10 ();
 		// Ten days or more counts as done. Otherwise it is 0.1 per day, so 7 days gives 0.7.
 		if (days > 9) {
-			PlayerPrefs.SetFloat ("Task_" + arg0, 1);		
+			PlayerPrefs.SetFloat ("Task_" + task, 1);		
 		} else {
-			float temp = (0.1f * days);
-			PlayerPrefs.SetFloat ("Task_"+arg0, temp);
+			PlayerPrefs.SetFloat ("Task_"+task, 0.1f * days);
 		}
 	}
 
-	void Task_7(int arg0)
+	void Task_7(int task)
 	{
 		int coins = MilestoneTaskHandler.Instance.getCoinsCollected ();
 		Debug.Log ("stars :" + coins);
 		if (coins >= 10000) {
-			PlayerPrefs.SetFloat ("Task_" + arg0,1);		
+			PlayerPrefs.SetFloat ("Task_" + task,1);		
 		} else {
-			float temp = (0.0001f * coins);
-			PlayerPrefs.SetFloat ("Task_"+arg0, temp);
+			PlayerPrefs.SetFloat ("Task_"+task, 0.0001f * coins);
 		}
 	}
 
-	void Task_8(int arg0)
+	void Task_8(int task)
 	{
 		int travel = MilestoneTaskHandler.Instance.getDistanceTravelled ();
 		Debug.Log ("travel :" + travel);
 		if (travel >= 10000) {
-			PlayerPrefs.SetFloat ("Task_" + arg0,1);		
+			PlayerPrefs.SetFloat ("Task_" + task,1);		
 		} else {
-			float temp = (0.0001f * travel);
-			PlayerPrefs.SetFloat ("Task_"+arg0, temp);
+			PlayerPrefs.SetFloat ("Task_"+task, 0.0001f * travel);
 		}
 	}
 
-	void Task_9(int arg0)
+	void Task_9(int task)
 	{
 		int days = MilestoneTaskHandler.Instance.getNumberOfDaysPlayed_5 ();
 		if (days > 4) {
-			PlayerPrefs.SetFloat ("Task_" + arg0, 1);		
+			PlayerPrefs.SetFloat ("Task_" + task, 1);		
 		} else {
 			// 0.2 per day, so 3 days gives 0.6 and 5 days is done.
-			float temp = (0.2f * days);
-			PlayerPrefs.SetFloat ("Task_"+arg0, temp);
+			PlayerPrefs.SetFloat ("Task_"+task, 0.2f * days);
 		}
 	}
 
 
-	void Task_11(int arg0)
+	void Task_11(int task)
 	{
 		int freezes = MilestoneTaskHandler.Instance.getTimeFreezeCollected ();
 		Debug.Log ("freezers :" + freezes);
 		if (freezes >= 5000) {
-			PlayerPrefs.SetFloat ("Task_" + arg0,1);		
+			PlayerPrefs.SetFloat ("Task_" + task,1);		
 		} else {
-			float temp = (0.0002f * freezes);
-			PlayerPrefs.SetFloat ("Task_"+arg0, temp);
+			PlayerPrefs.SetFloat ("Task_"+task, 0.0002f * freezes);
 		}
 	}
 
-	void Task_12(int arg0)
+	void Task_12(int task)
 	{
 		int timesPlayed = MilestoneTaskHandler.Instance.getsetNumbersOfTimesPlayed ();
 		Debug.Log ("Times Played :" + timesPlayed);
 		if (timesPlayed >= 500) {
-			PlayerPrefs.SetFloat ("Task_" + arg0,1);		
+			PlayerPrefs.SetFloat ("Task_" + task,1);		
 		} else {
 			// 0.002 per run, so 250 runs gives 0.5.
-			float temp = (0.002f * timesPlayed);
-			PlayerPrefs.SetFloat ("Task_"+arg0, temp);
+			PlayerPrefs.SetFloat ("Task_"+task, 0.002f * timesPlayed);
 		}
 	}
 
-	void Task_13(int arg0)
+	void Task_13(int task)
 	{
-		int temp = MilestoneTaskHandler.Instance.getNumberOfRefilled ();
-		if (temp >= 10) {
-			PlayerPrefs.SetFloat ("Task_" + arg0, 1);		
+		int refills = MilestoneTaskHandler.Instance.getNumberOfRefilled ();
+		if (refills >= 10) {
+			PlayerPrefs.SetFloat ("Task_" + task, 1);		
 		} else {
-			float temp1 = (0.1f * temp);
-			PlayerPrefs.SetFloat ("Task_"+arg0, temp1);
+			PlayerPrefs.SetFloat ("Task_"+task, 0.1f * refills);
 		}
 	}
 
-	void Task_14(int arg0)
+	void Task_14(int task)
 	{
-		int temp = MilestoneTaskHandler.Instance.getDistanceTravelled ();
-		if (temp >= 100000) {
-			PlayerPrefs.SetFloat ("Task_" + arg0, 1);		
+		int travel = MilestoneTaskHandler.Instance.getDistanceTravelled ();
+		if (travel >= 100000) {
+			PlayerPrefs.SetFloat ("Task_" + task, 1);		
 		} else {
 			// 0.00001 per metre, so 40000 gives 0.4.
-			float temp1 = (0.00001f * temp);
-			PlayerPrefs.SetFloat ("Task_"+arg0, temp1);
+			PlayerPrefs.SetFloat ("Task_"+task, 0.00001f * travel);
 		}
 	}
 
-	void Task_15(int arg0)
+	void Task_15(int task)
 	{
-		int temp = MilestoneTaskHandler.Instance.getNumberOfRefilled ();
-		if (temp >= 20) {
-			PlayerPrefs.SetFloat ("Task_" + arg0, 1);		
+		int refills = MilestoneTaskHandler.Instance.getNumberOfRefilled ();
+		if (refills >= 20) {
+			PlayerPrefs.SetFloat ("Task_" + task, 1);		
 		} else {
 			// 0.05 per refuel reaches 1 at 20. For example, 10 gives 0.5.
-			float temp1 = (0.05f * temp);
-			PlayerPrefs.SetFloat ("Task_"+arg0, temp1);
+			PlayerPrefs.SetFloat ("Task_"+task, 0.05f * refills);
 		}
 	}
 }

@@ -47,127 +47,119 @@ public class MilestoneTaskHandler
 	/// Adds to the stored total rather than replacing it. For example, 1000 stored plus 250 becomes
 	/// 1250.
 	/// </summary>
-	public void setDistanceTravelled(int arg0)
+	public void setDistanceTravelled(int amount)
 	{
-		int temp = getDistanceTravelled ();
-		temp = temp + arg0;
-		PlayerPrefs.SetInt (DISTANCE_TRAVELLED, temp);
+		int total = getDistanceTravelled ();
+		total = total + amount;
+		PlayerPrefs.SetInt (DISTANCE_TRAVELLED, total);
 	}
 	
 	public int getDistanceTravelled()
 	{
-		int temp = PlayerPrefs.GetInt (DISTANCE_TRAVELLED);
-		return temp;
+		return PlayerPrefs.GetInt (DISTANCE_TRAVELLED);
 	}
 	
-	public void setCoinsCollected(int arg0)
+	public void setCoinsCollected(int amount)
 	{
-		int temp = PlayerPrefs.GetInt (COINS_COLLECTED);
-		temp = temp + arg0;
-		PlayerPrefs.SetInt (COINS_COLLECTED, temp);
+		int total = PlayerPrefs.GetInt (COINS_COLLECTED);
+		total = total + amount;
+		PlayerPrefs.SetInt (COINS_COLLECTED, total);
 	}
 	
 	public int getCoinsCollected()
 	{
-		int temp = PlayerPrefs.GetInt (COINS_COLLECTED);
-		return temp;
+		return PlayerPrefs.GetInt (COINS_COLLECTED);
 	}
 	
-	public void setSpeedBoosterCollected(int arg0)
+	public void setSpeedBoosterCollected(int amount)
 	{
-		int temp = PlayerPrefs.GetInt (SPEED_BOOSTER_COLLECTED);
-		temp = temp + arg0;
-		PlayerPrefs.SetInt (SPEED_BOOSTER_COLLECTED, temp);
+		int total = PlayerPrefs.GetInt (SPEED_BOOSTER_COLLECTED);
+		total = total + amount;
+		PlayerPrefs.SetInt (SPEED_BOOSTER_COLLECTED, total);
 	}
 	
 	public int getSpeedBoosterCollected()
 	{
-		int temp = PlayerPrefs.GetInt (SPEED_BOOSTER_COLLECTED);
-		return temp;
+		return PlayerPrefs.GetInt (SPEED_BOOSTER_COLLECTED);
 	}
 
-	public void setTimeFreezeCollected(int arg0)
+	public void setTimeFreezeCollected(int amount)
 	{
-		int temp = PlayerPrefs.GetInt (TIME_FREEZE);
-		temp = temp + arg0;
-		PlayerPrefs.SetInt (TIME_FREEZE, temp);
+		int total = PlayerPrefs.GetInt (TIME_FREEZE);
+		total = total + amount;
+		PlayerPrefs.SetInt (TIME_FREEZE, total);
 	}
 	public int getTimeFreezeCollected()
 	{
-		int temp = PlayerPrefs.GetInt (TIME_FREEZE);
-		return temp;
+		return PlayerPrefs.GetInt (TIME_FREEZE);
 	}
 
-	public void setNumbersOfTimesPlayed(int arg0)
+	public void setNumbersOfTimesPlayed(int amount)
 	{
-		int temp = PlayerPrefs.GetInt (NO_OF_TIMES_PLAYED);
-		temp = temp + arg0;
-		PlayerPrefs.SetInt (NO_OF_TIMES_PLAYED, temp);
+		int total = PlayerPrefs.GetInt (NO_OF_TIMES_PLAYED);
+		total = total + amount;
+		PlayerPrefs.SetInt (NO_OF_TIMES_PLAYED, total);
 	}
 
 	public int getsetNumbersOfTimesPlayed()
 	{
-		int temp = PlayerPrefs.GetInt (NO_OF_TIMES_PLAYED);
-		return temp;
+		return PlayerPrefs.GetInt (NO_OF_TIMES_PLAYED);
 	}
 
-	public void setNumberOfRefilled(int arg0)
+	public void setNumberOfRefilled(int amount)
 	{
-		int temp = PlayerPrefs.GetInt (NO_OF_REFILLED);
-		temp = temp + arg0;
-		PlayerPrefs.SetInt (NO_OF_REFILLED, temp);
+		int total = PlayerPrefs.GetInt (NO_OF_REFILLED);
+		total = total + amount;
+		PlayerPrefs.SetInt (NO_OF_REFILLED, total);
 	}
 
 	public int getNumberOfRefilled()
 	{
-		int temp = PlayerPrefs.GetInt (NO_OF_REFILLED);
-		return temp;
+		return PlayerPrefs.GetInt (NO_OF_REFILLED);
 	}
 
 	/// <summary>
-	/// An arg0 of 1 extends the streak and any other value resets it to 0. Once at 5 it never
+	/// A played value of 1 extends the streak and any other resets it to 0. Once at 5 it never
 	/// changes again, even on a reset.
 	/// </summary>
-	public void setNumberOfDaysPlayed_5(int arg0)
+	public void setNumberOfDaysPlayed_5(int played)
 	{
-		int temp = PlayerPrefs.GetInt (NO_OF_DAY_PLAYED_5);	
-		if (temp < 5) {
-			if (arg0 == 1) {
-				temp++;
+		int days = PlayerPrefs.GetInt (NO_OF_DAY_PLAYED_5);	
+		if (days < 5) {
+			if (played == 1) {
+				days++;
 			} else {
-				temp = 0;		
+				days = 0;		
 			}
-			PlayerPrefs.SetInt (NO_OF_DAY_PLAYED_5, temp);
+			PlayerPrefs.SetInt (NO_OF_DAY_PLAYED_5, days);
 		}
 	}
 
 	public int getNumberOfDaysPlayed_5()
 	{
-		int temp = PlayerPrefs.GetInt (NO_OF_DAY_PLAYED_5);
-		return temp;
+		return PlayerPrefs.GetInt (NO_OF_DAY_PLAYED_5);
 	}
 
 
 	/// <summary>
 	/// Same rule as the 5-day streak, capped at 10.
 	/// </summary>
-	public void setNumberOfDaysPlayed_10(int arg0)
+	public void setNumberOfDaysPlayed_10(int played)
 	{
-		int temp = PlayerPrefs.GetInt (NO_OF_DAY_PLAYED_10);
-		if (temp < 10) {
-			if (arg0 == 1) {
-				temp++;
+		int days = PlayerPrefs.GetInt (NO_OF_DAY_PLAYED_10);
+		if (days < 10) {
+			if (played == 1) {
+				days++;
 			} else {
-				temp = 0;		
+				days = 0;		
 			}
-			PlayerPrefs.SetInt (NO_OF_DAY_PLAYED_10, temp);
+			PlayerPrefs.SetInt (NO_OF_DAY_PLAYED_10, days);
 		}
 	}
 
 	public int getNumberOfDaysPlayed_10()
 	{
-		int temp = PlayerPrefs.GetInt (NO_OF_DAY_PLAYED_10);
-		return temp;	
+		return PlayerPrefs.GetInt (NO_OF_DAY_PLAYED_10);	
 	}
 
 	public void setEverPlayshare()
