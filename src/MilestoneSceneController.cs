@@ -324,7 +324,7 @@ public class MilestoneSceneController : MonoBehaviour {
 	void updatePlay100Time()
 	{
 		// The goal of 500 matches the threshold in Task_12, so the label and the bar agree.
-		int remaining = 500 - MilestoneTaskHandler.Instance.getsetNumbersOfTimesPlayed ();
+		int remaining = 500 - MilestoneTaskHandler.Instance.getNumbersOfTimesPlayed ();
 		if (remaining <= 0) {
 			remaining = 0;
 			Play100Time.GetComponent<Text>().text = "Done...!";					

@@ -246,7 +246,7 @@ public class MilestoneTask : MonoBehaviour {
 
 	void Task_12(int task)
 	{
-		int timesPlayed = MilestoneTaskHandler.Instance.getsetNumbersOfTimesPlayed ();
+		int timesPlayed = MilestoneTaskHandler.Instance.getNumbersOfTimesPlayed ();
 		Debug.Log ("Times Played :" + timesPlayed);
 		if (timesPlayed >= 500) {
 			PlayerPrefs.SetFloat ("Task_" + task,1);		

@@ -101,7 +101,7 @@ public class MilestoneTaskHandler
 		PlayerPrefs.SetInt (NO_OF_TIMES_PLAYED, total);
 	}
 
-	public int getsetNumbersOfTimesPlayed()
+	public int getNumbersOfTimesPlayed()
 	{
 		return PlayerPrefs.GetInt (NO_OF_TIMES_PLAYED);
 	}

@@ -155,7 +155,7 @@ public class RunTests : Play
 		Assert.Equal(107, Pref("TotalScore"));
 		Assert.Equal(1, MilestoneTaskHandler.Instance.getDistanceTravelled());
 		Assert.Equal(1, Printed("[ad] an ad shows"));
-		Assert.Equal(1, MilestoneTaskHandler.Instance.getsetNumbersOfTimesPlayed());
+		Assert.Equal(1, MilestoneTaskHandler.Instance.getNumbersOfTimesPlayed());
 	}
 
 	[Fact]
