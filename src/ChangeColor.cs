@@ -6,9 +6,6 @@ public class ChangeColor : MonoBehaviour {
 	private Color endcolor=Color.green;
 	private float timeLeft;
 	private Color targetColor;
-	private float random1;
-	private float random2;
-	private float random3;
 
 	// Use this for initialization
 	void Start () {
@@ -26,12 +23,8 @@ public class ChangeColor : MonoBehaviour {
 			// assign the target color
 			GetComponent<Light>().color = targetColor; 
 			
-			random1 = Random.value;
-			random2 = Random.value;
-			random3 = Random.value;
-			
 			// Each channel is in 0..1, and the alpha defaults to 1.
-			targetColor = new Color(random1, random2, random3); 
+			targetColor = new Color(Random.value, Random.value, Random.value); 
 			
 			// start a new transition
 			timeLeft = 1.0f;

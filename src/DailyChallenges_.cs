@@ -180,7 +180,7 @@ public class DailyChallenges_ : MonoBehaviour {
         int hours = timeLeft / 3600;        
         int min = (timeLeft - hours * 60 * 60) / 60;
 
-		timeLeftHUDOnPauseText.GetComponent<UnityEngine.UI.Text>().text=hours+"hr "+min+"min";
+		timeLeftHUDOnPauseText.text=hours+"hr "+min+"min";
 		
 		// Integer division means the challenge returns once under 60 s remain. A completion-date
 		// field lower than the current one also ends the cooldown.

@@ -36,7 +36,7 @@ public class Main : MonoBehaviour
         IsSound = PlayerPrefs.GetInt("IsSound");
         if (Ismusic == 0)
         {
-            GameSound.GetComponent<AudioSource>().GetComponent<AudioSource>().Play();
+            GameSound.GetComponent<AudioSource>().Play();
         }
 		// Index comes straight from the saved CarSelect pref; it must stay within trailParticle's
 		// length, and with no saved value car 0's trail is shown.
@@ -58,7 +58,7 @@ public class Main : MonoBehaviour
                 // A stored 0 means sound is on; the same convention holds for Ismusic.
                 if (s == 0)
                 {
-                    MenuSound.GetComponent<AudioSource>().GetComponent<AudioSource>().Play();
+                    MenuSound.GetComponent<AudioSource>().Play();
                 }
                 // First tap sends the player object up out of view and brings the title to the
                 // origin.
@@ -85,7 +85,7 @@ public class Main : MonoBehaviour
         int s = PlayerPrefs.GetInt("IsSound");
         if (s == 0)
         {
-            MenuSound.GetComponent<AudioSource>().GetComponent<AudioSource>().Play();
+            MenuSound.GetComponent<AudioSource>().Play();
         }
         if (!SetOnOff)
         {
@@ -94,7 +94,7 @@ public class Main : MonoBehaviour
                 // Blocks the tap sequence in Update while the settings menu is open.
                 buttonTouch = false;
          }
-        else if (SetOnOff = true)
+        else
         {
                 // Scaling x to 0 collapses the menu horizontally while keeping its y and z scale.
                 iTween.ScaleTo(SettingMenu, new Vector3(0f, 1f, 1), 0.5f);
@@ -107,7 +107,7 @@ public class Main : MonoBehaviour
         int s = PlayerPrefs.GetInt("IsSound");
         if (s == 0)
         {
-            MenuSound.GetComponent<AudioSource>().GetComponent<AudioSource>().Play();
+            MenuSound.GetComponent<AudioSource>().Play();
         }
         Transition.SetActive(true);
         // A zero delay still defers fadeIn to a later frame instead of calling it directly.
@@ -118,7 +118,7 @@ public class Main : MonoBehaviour
         int s = PlayerPrefs.GetInt("IsSound");
         if (s == 0)
         {
-            MenuSound.GetComponent<AudioSource>().GetComponent<AudioSource>().Play();
+            MenuSound.GetComponent<AudioSource>().Play();
         }
         iTween.ScaleTo(ExitCan, new Vector3(0.2795885f, 0.2795885f, 0.2795885f), 0.5f);
         // Taps are ignored until onNo closes the exit prompt.
@@ -130,7 +130,7 @@ public class Main : MonoBehaviour
         int s = PlayerPrefs.GetInt("IsSound");
         if (s == 0)
         {
-            MenuSound.GetComponent<AudioSource>().GetComponent<AudioSource>().Play();
+            MenuSound.GetComponent<AudioSource>().Play();
         }
         Application.Quit();
     }
@@ -139,7 +139,7 @@ public class Main : MonoBehaviour
         int s = PlayerPrefs.GetInt("IsSound");
         if (s == 0)
         {
-            MenuSound.GetComponent<AudioSource>().GetComponent<AudioSource>().Play();
+            MenuSound.GetComponent<AudioSource>().Play();
         }
         iTween.ScaleTo(ExitCan, new Vector3(0, 0, 0), 0.5f);
         buttonTouch = true;
@@ -150,19 +150,19 @@ public class Main : MonoBehaviour
         int s = PlayerPrefs.GetInt("IsSound");
         if (s == 0)
         {
-            MenuSound.GetComponent<AudioSource>().GetComponent<AudioSource>().Play();
+            MenuSound.GetComponent<AudioSource>().Play();
         }
         int im = PlayerPrefs.GetInt("Ismusic");
         // Values other than 0 or 1 match neither branch, so the toggle does nothing.
         if (im == 0)
         {
-            GameSound.GetComponent<AudioSource>().GetComponent<AudioSource>().Stop();
+            GameSound.GetComponent<AudioSource>().Stop();
             Music.GetComponent<Image>().sprite = musicText[1];
             PlayerPrefs.SetInt("Ismusic", 1);
         }
         if (im == 1)
         {
-            GameSound.GetComponent<AudioSource>().GetComponent<AudioSource>().Play();
+            GameSound.GetComponent<AudioSource>().Play();
             Music.GetComponent<Image>().sprite = musicText[0];
             PlayerPrefs.SetInt("Ismusic", 0);
         }
@@ -173,13 +173,13 @@ public class Main : MonoBehaviour
         if (s == 0)
         {
             // The click plays before the flag flips, so turning sound off still sounds once.
-            MenuSound.GetComponent<AudioSource>().GetComponent<AudioSource>().Play();
+            MenuSound.GetComponent<AudioSource>().Play();
             Sound.GetComponent<Image>().sprite = SoundText[1];
             PlayerPrefs.SetInt("IsSound", 1);
         }
         if (s == 1)
         {
-            MenuSound.GetComponent<AudioSource>().GetComponent<AudioSource>().Play();
+            MenuSound.GetComponent<AudioSource>().Play();
             Sound.GetComponent<Image>().sprite = SoundText[0];
             PlayerPrefs.SetInt("IsSound", 0);
         }

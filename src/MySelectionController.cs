@@ -64,7 +64,7 @@ public class MySelectionController : MonoBehaviour , SaveByVideoInteface{
 		}
 
 		// Keeps the screen awake while the player browses cars.
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		myObj = GameObject.FindGameObjectWithTag("Google");
 
 		moneyYouHave.GetComponent<Text>().text = string.Empty+KeysHandler.Instance.getMoney();

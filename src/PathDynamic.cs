@@ -139,7 +139,7 @@ public class PathDynamic : MonoBehaviour {
 			GiftParticle.SetActive(true);	
 			
 			GetComponent<Plyer_Control>().ScoreCount += 5; 
-			GameObject tempG = Instantiate(PlusFive) as GameObject;
+			GameObject tempG = Instantiate(PlusFive);
 			tempG.transform.localPosition = other.gameObject.transform.localPosition;
 			
 			dailyChallenge.GetComponent<DailyChallenges_>().updateCoinsTaken();
@@ -148,9 +148,8 @@ public class PathDynamic : MonoBehaviour {
 		}else if(other.tag == "Slow")
 		{
 			Destroy(other.gameObject);
-			// Saves the current speed so that Update can restore it. The self-assignment does not
-			// change anything.
-			tempspeed = Plyer_Control.turnSpeed = Plyer_Control.turnSpeed; 
+			// Saves the current speed so that Update can restore it.
+			tempspeed = Plyer_Control.turnSpeed;
 			Plyer_Control.turnSpeed/=2;
 			// The background scrolls at half of the already halved turn speed.
 			BgScroller.bgsped = 	Plyer_Control.turnSpeed/2;
@@ -162,7 +161,7 @@ public class PathDynamic : MonoBehaviour {
 		}else if(other.tag == "PowerRed")
 		{
 			Destroy(other.gameObject);
-			tempspeed = Plyer_Control.turnSpeed = Plyer_Control.turnSpeed; 
+			tempspeed = Plyer_Control.turnSpeed;
 			timer.SetActive(true);
 			ispowerBolt = true;
 			Plyer_Control.turnSpeed *= 1.5f;

@@ -7,7 +7,6 @@ public class RotateAroundScript : MonoBehaviour {
 
 	float timeLeft;
 	Color targetColor;
-	float random1,random2,random3;
 	public float speed=20f;
 	void Start () {
 
@@ -26,11 +25,8 @@ public class RotateAroundScript : MonoBehaviour {
 			// transition complete
 			// assign the target color
 			GetComponent<SpriteRenderer>().color = targetColor;
-			random1=Random.value;
-			random2=Random.value;
-			random3=Random.value;
 			// start a new transition
-			targetColor = new Color(random1,random2,random3);    
+			targetColor = new Color(Random.value,Random.value,Random.value);    
 			timeLeft = 1.0f;
 		}
 		else

@@ -8,7 +8,6 @@ public class SwitchColor : MonoBehaviour {
 	
 	float timeLeft;
 	Color targetColor;
-	float random1,random2,random3;
 	
 	void Start () {
 		
@@ -23,11 +22,8 @@ public class SwitchColor : MonoBehaviour {
 			// transition complete
 			// assign the target color
 			GetComponent<Image>().color= targetColor;
-			random1=Random.value;
-			random2=Random.value;
-			random3=Random.value;
 			// start a new transition
-			targetColor = new Color(random1,random2,random3);    
+			targetColor = new Color(Random.value,Random.value,Random.value);    
 			timeLeft = 1.0f;
 		}
 		else
