@@ -28,18 +28,18 @@ public class AimCanvas : MonoBehaviour {
 		Vector3 gunRotationEuler = PlayerGun.instance.gunTransform.eulerAngles;
 		
 		// Gun z angle as a fraction of a turn. For example, 45° gives 0.125.
-		float dot = gunRotationEuler.z / 360;
+		float turn = gunRotationEuler.z / 360;
 		float fillAmount = 0f;
 
 		if (!Character.player.isRightOriented())
         {
-			fillAmount = dot;
+			fillAmount = turn;
 			aimImage.fillOrigin = (int)Image.Origin360.Right;
 			aimImage.fillClockwise = false;
         }else
         {
-			// Facing right uses 1 - dot, so 315° fills 0.125 clockwise from the left.
-			fillAmount = -(dot - 1);
+			// Facing right uses 1 - turn, so 315° fills 0.125 clockwise from the left.
+			fillAmount = -(turn - 1);
 			aimImage.fillOrigin = (int)Image.Origin360.Left;
 			aimImage.fillClockwise = true;
 		}

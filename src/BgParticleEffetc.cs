@@ -104,21 +104,21 @@ public class BgParticleEffetc : MonoBehaviour {
 		
 	}
 	
-	void zoomIn(int[] arg0){
+	void zoomIn(int[] indices){
 		
-		for(int i=0;i<arg0.Length;i++){
+		for(int i=0;i<indices.Length;i++){
 			
-			iTween.ScaleTo(particle_[arg0[i]],new Vector3(0.02670587f,0.02670587f,0.02670587f),1.0f);
+			iTween.ScaleTo(particle_[indices[i]],new Vector3(0.02670587f,0.02670587f,0.02670587f),1.0f);
 		}
 		
 	}
 	
 	
-	void zoomOut(int[] arg0){
+	void zoomOut(int[] indices){
 		
-		for(int i=0;i<arg0.Length;i++){
+		for(int i=0;i<indices.Length;i++){
 			
-			iTween.ScaleTo(particle_[arg0[i]],new Vector3(0.03670587f,0.03670587f,0.03670587f),1.0f);
+			iTween.ScaleTo(particle_[indices[i]],new Vector3(0.03670587f,0.03670587f,0.03670587f),1.0f);
 		}
 		
 	}

@@ -21,11 +21,11 @@ public class CharactersSpawnEffect : MonoBehaviour {
 			Vector3 targetPos = transform.position;
 
 			// Enemies enter from the screen side they stand on.
-			bool leftRight = transform.position.x < 0;
+			bool onLeft = transform.position.x < 0;
 
 			Vector3 spawnPos = transform.position;
 
-			if(leftRight){
+			if(onLeft){
 				spawnPos.x = -5;
 			}else{
 				spawnPos.x = 5;

@@ -219,9 +219,9 @@ public class DailyChallenges_ : MonoBehaviour {
     /// <summary>
     /// Replaces rather than adds, so callers pass the running distance.
     /// </summary>
-    public void updateMetersTravelled(int arg0)
+    public void updateMetersTravelled(int travelled)
     {
-        meters = arg0;
+        meters = travelled;
         update_Challenge_();
     }
 

@@ -7,7 +7,7 @@ public class DoNotDistroy : MonoBehaviour {
 	public AudioSource audio_Music;
 	public AudioClip[] clip;
 
-	bool bool_true;
+	bool inMenu;
 
 	// Use this for initialization
 	void Awake () {
@@ -38,12 +38,12 @@ public class DoNotDistroy : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		// bool_true makes one random track start each time Menu is entered; it resets on leaving.
+		// inMenu makes one random track start each time Menu is entered; it resets on leaving.
 		if (Application.loadedLevelName == "Menu") {
 
-			if(!bool_true)
+			if(!inMenu)
 			{
-				bool_true=true;
+				inMenu=true;
 
 				random_music();
 			}
@@ -51,9 +51,9 @@ public class DoNotDistroy : MonoBehaviour {
 		} else 
 		{
 				
-			if(bool_true)
+			if(inMenu)
 			{
-				bool_true=false;
+				inMenu=false;
 			}
 
 		}

@@ -5,9 +5,9 @@ public class GetParentShadow : MonoBehaviour {
 	/// <summary>
 	/// Needs a SpriteRenderer on this same object.
 	/// </summary>
-	public void updateSprite (Sprite sprite0) {
+	public void updateSprite (Sprite sprite) {
 
-		GetComponent<SpriteRenderer>().sprite=sprite0;
+		GetComponent<SpriteRenderer>().sprite=sprite;
 
 	}
 

@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using UnityEngine.EventSystems;
 
 /// <summary>
-/// Garage screen controller. tempCarHUD is the index of the car currently shown, and every buy,
+/// Garage screen controller. shownCar is the index of the car currently shown, and every buy,
 /// play and tick action applies to that index.
 /// </summary>
 public class MySelectionController : MonoBehaviour , SaveByVideoInteface{
@@ -47,7 +47,7 @@ public class MySelectionController : MonoBehaviour , SaveByVideoInteface{
 	private string FIRST_TIME_SELECTION = "FIRST_TIME_SELECTION";
 	private string LAST_TIME_CAR_SELECTED = "LAST_TIME_CAR_SELECTED";
 	private float duration = 1.5f;
-	private int tempCarHUD = 0;
+	private int shownCar = 0;
 	private GameObject myObj;
 	private REWARD_WHAT rewardWhat;
 
@@ -100,17 +100,17 @@ public class MySelectionController : MonoBehaviour , SaveByVideoInteface{
 		keysYouHave.GetComponent<Text>().text = string.Empty+KeysHandler.Instance.getKeys();
 	
 	}
-	public void carSelected(int arg0)
+	public void carSelected(int car)
 	{
 		if(MenuSystem.int_Volume == 1)
 		{
 			GameObject.FindGameObjectWithTag("audio_Button").GetComponent<AudioSource>().Play();
 		}
-		// Shrinks the previously shown car back to normal size before tempCarHUD moves to the new
+		// Shrinks the previously shown car back to normal size before shownCar moves to the new
 		// index.
-		iTween.ScaleTo(Cars_[tempCarHUD],new Vector3(1f,1f,1f),0.5f);
-		iTween.ScaleTo(Cars_[arg0],new Vector3(1.5f,1.5f,1.5f),0.5f);
-		tempCarHUD = arg0;
+		iTween.ScaleTo(Cars_[shownCar],new Vector3(1f,1f,1f),0.5f);
+		iTween.ScaleTo(Cars_[car],new Vector3(1.5f,1.5f,1.5f),0.5f);
+		shownCar = car;
 		updatePurchaseValues();
 		zoomInCarHUD();
 	}
@@ -141,26 +141,26 @@ public class MySelectionController : MonoBehaviour , SaveByVideoInteface{
 		}
 		// Cars below index 55 cost 10 keys or 1000 coins. Cars from 55 on cost 20 keys or 1500
 		// coins. updatePurchaseValues shows the same prices.
-		if(tempCarHUD < 55)
+		if(shownCar < 55)
 		{
 			if(KeysHandler.Instance.getKeys()>=10)
 			{
 				// The car is unlocked before setKeys(-10) runs, which suggests setKeys adds a
 				// signed amount to the balance.
-				PlayerPrefs.SetInt(CAR_SELECTED+tempCarHUD,1);
+				PlayerPrefs.SetInt(CAR_SELECTED+shownCar,1);
 				KeysHandler.Instance.setKeys(-10);
 				// The balance animates from 0 up to the new total, not from the old total.
 				StartCoroutine(changeIntVal(KeysHandler.Instance.getKeys(),keysYouHave,string.Empty));
-				tickHUD[tempCarHUD].SetActive(true);
+				tickHUD[shownCar].SetActive(true);
 				updatePurchaseValues();
 			}
 		}else{
 			if(KeysHandler.Instance.getKeys()>=20)
 			{
-				PlayerPrefs.SetInt(CAR_SELECTED+tempCarHUD,1);
+				PlayerPrefs.SetInt(CAR_SELECTED+shownCar,1);
 				KeysHandler.Instance.setKeys(-20);
 				StartCoroutine(changeIntVal(KeysHandler.Instance.getKeys(),keysYouHave,string.Empty));
-				tickHUD[tempCarHUD].SetActive(true);
+				tickHUD[shownCar].SetActive(true);
 				updatePurchaseValues();
 			}
 		}
@@ -173,23 +173,23 @@ public class MySelectionController : MonoBehaviour , SaveByVideoInteface{
 		{
 			GameObject.FindGameObjectWithTag("audio_Button").GetComponent<AudioSource>().Play();
 		}
-		if(tempCarHUD < 55)
+		if(shownCar < 55)
 		{
 			if(KeysHandler.Instance.getMoney()>=1000)
 			{
 				KeysHandler.Instance.setMoney(-1000);
-				PlayerPrefs.SetInt(CAR_SELECTED+tempCarHUD,1);
+				PlayerPrefs.SetInt(CAR_SELECTED+shownCar,1);
 				StartCoroutine(changeIntVal(KeysHandler.Instance.getMoney(),moneyYouHave,string.Empty));
-				tickHUD[tempCarHUD].SetActive(true);
+				tickHUD[shownCar].SetActive(true);
 				updatePurchaseValues();
 			}
 		}else{
 			if(KeysHandler.Instance.getMoney()>=1500)
 			{
 				KeysHandler.Instance.setMoney(-1500);
-				PlayerPrefs.SetInt(CAR_SELECTED+tempCarHUD,1);
+				PlayerPrefs.SetInt(CAR_SELECTED+shownCar,1);
 				StartCoroutine(changeIntVal(KeysHandler.Instance.getMoney(),moneyYouHave,string.Empty));
-				tickHUD[tempCarHUD].SetActive(true);
+				tickHUD[shownCar].SetActive(true);
 				updatePurchaseValues();
 			}
 		}
@@ -208,8 +208,8 @@ public class MySelectionController : MonoBehaviour , SaveByVideoInteface{
 			popup_OutOfMoves.save_DateTime();
 			// Passes the chosen sprite to an object tagged car_selected. That object must exist in
 			// this scene, so it is presumably one that survives the scene load.
-			GameObject.FindGameObjectWithTag("car_selected").GetComponent<SpriteRenderer>().sprite = Cars_[tempCarHUD].GetComponent<Image>().sprite;
-			PlayerPrefs.SetInt(LAST_TIME_CAR_SELECTED,tempCarHUD);
+			GameObject.FindGameObjectWithTag("car_selected").GetComponent<SpriteRenderer>().sprite = Cars_[shownCar].GetComponent<Image>().sprite;
+			PlayerPrefs.SetInt(LAST_TIME_CAR_SELECTED,shownCar);
 			Application.LoadLevel("Game");
 		}else
 		{
@@ -261,7 +261,7 @@ public class MySelectionController : MonoBehaviour , SaveByVideoInteface{
 
 	private void updatePurchaseValues()
 	{
-		if(tempCarHUD < 55)
+		if(shownCar < 55)
 		{
 			StartCoroutine(changeIntVal(10,buyByKeysText,string.Empty));
 			StartCoroutine(changeIntVal(1000,buyByMoneyText,string.Empty));
@@ -272,7 +272,7 @@ public class MySelectionController : MonoBehaviour , SaveByVideoInteface{
 		}
 		// A locked car hides the Play button and shows the buy panel. An unlocked car does the
 		// reverse.
-		if(PlayerPrefs.GetInt(CAR_SELECTED+tempCarHUD) == 0)
+		if(PlayerPrefs.GetInt(CAR_SELECTED+shownCar) == 0)
 		{
 			iTween.ScaleTo(PlayBtnHud,new Vector3(0f,0f,0f),0.25f);
 			iTween.ScaleTo(BuyParentHUD,new Vector3(1f,1f,1f),0.25f);
@@ -293,7 +293,7 @@ public class MySelectionController : MonoBehaviour , SaveByVideoInteface{
 
 	private void setCarHUD()
 	{
-		CarSeleted.GetComponent<Image>().sprite = Cars_[tempCarHUD].GetComponent<Image>().sprite;
+		CarSeleted.GetComponent<Image>().sprite = Cars_[shownCar].GetComponent<Image>().sprite;
 		zoomOutCarHUD();
 	}
 
@@ -308,7 +308,7 @@ public class MySelectionController : MonoBehaviour , SaveByVideoInteface{
 	private void zoomOutCarHUD()
 	{
 		// Shows a one-based number, so index 0 is shown as 1.
-		CarCountText.GetComponent<Text>().text = string.Empty+(tempCarHUD+1);
+		CarCountText.GetComponent<Text>().text = string.Empty+(shownCar+1);
 		iTween.ScaleTo(CarSeleted,new Vector3(1f,1f,1f),0.25f);
 	}
 
@@ -316,7 +316,7 @@ public class MySelectionController : MonoBehaviour , SaveByVideoInteface{
 	/// Counts the text up from 0 to target over duration (1.5 s). For example, at 0.75 s a target
 	/// of 1000 shows 500. The exact target is written once the loop ends.
 	/// </summary>
-	private IEnumerator changeIntVal(int target, GameObject arg0, string str0){
+	private IEnumerator changeIntVal(int target, GameObject label, string prefix){
 		
 		int start = 0;
 		
@@ -324,15 +324,15 @@ public class MySelectionController : MonoBehaviour , SaveByVideoInteface{
 			
 			float progress = timer / duration;
 			
-			arg0.GetComponent<Text>().text = str0+(int)Mathf.Lerp(start,target, progress);
+			label.GetComponent<Text>().text = prefix+(int)Mathf.Lerp(start,target, progress);
 			
 			yield return null;
 		}
 		
-		arg0.GetComponent<Text>().text = str0+target;
+		label.GetComponent<Text>().text = prefix+target;
 	}
 
-	public void showAds(int arg0)
+	public void showAds(int reward)
 	{
 		if(MenuSystem.int_Volume == 1)
 		{
@@ -344,9 +344,9 @@ public class MySelectionController : MonoBehaviour , SaveByVideoInteface{
 		{
 			// An argument of 1 means keys and 2 means money. Any other value leaves the previous
 			// choice in place.
-			if(arg0 == 1){
+			if(reward == 1){
 				rewardWhat = REWARD_WHAT.KEYS;
-			}else if(arg0 == 2)
+			}else if(reward == 2)
 			{
 				rewardWhat = REWARD_WHAT.MONEY;
 			}

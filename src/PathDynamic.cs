@@ -139,8 +139,8 @@ public class PathDynamic : MonoBehaviour {
 			GiftParticle.SetActive(true);	
 			
 			GetComponent<Plyer_Control>().ScoreCount += 5; 
-			GameObject tempG = Instantiate(PlusFive);
-			tempG.transform.localPosition = other.gameObject.transform.localPosition;
+			GameObject plusFive = Instantiate(PlusFive);
+			plusFive.transform.localPosition = other.gameObject.transform.localPosition;
 			
 			dailyChallenge.GetComponent<DailyChallenges_>().updateCoinsTaken();
 			Destroy(other.gameObject);

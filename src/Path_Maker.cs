@@ -205,14 +205,14 @@ public class Path_Maker : MonoBehaviour {
 			// Values 0 to 5. The odd values 1, 3 and 5 (half the time) place a coin at the corner.
 			// The value 0 (one in six) places a power-up only while power is false, and 2 or 4
 			// place nothing.
-			int best1=Random.Range(0,6);			// Created money to feel on the 
-			if(best1%2!=0){
+			int pickupRoll=Random.Range(0,6);			// Created money to feel on the 
+			if(pickupRoll%2!=0){
 				temp=Instantiate(Collectablegift);
 				temp.transform.localPosition=new Vector3(tempPosition.x,tempPosition.y,0);
 			}
 
 
-			else if(best1==0 && power==false)			// Created the diminshing or incresing power
+			else if(pickupRoll==0 && power==false)			// Created the diminshing or incresing power
 			{
 						// Setting power blocks further power-ups until other code clears it, so at
 						// most one exists at a time.
@@ -220,13 +220,13 @@ public class Path_Maker : MonoBehaviour {
 						count++;
 						// The int range 0 to 2 excludes 2, so this is an even choice between the
 						// slow and the fast pick-up.
-						int best=Random.Range(0,2); //this is to randomly select which power is to be implemented
-						if(best==0)	 //Diminishing
+						int powerRoll=Random.Range(0,2); //this is to randomly select which power is to be implemented
+						if(powerRoll==0)	 //Diminishing
 				{
 							temp=Instantiate(SlowGame);
 							temp.transform.localPosition=new Vector3(tempPosition.x,tempPosition.y,0);
 				}
-						else if(best==1)	//Accelerating
+						else if(powerRoll==1)	//Accelerating
 				{
 							temp=Instantiate(CollectableFast);
 							temp.transform.localPosition=new Vector3(tempPosition.x,tempPosition.y,0);
@@ -269,24 +269,24 @@ public class Path_Maker : MonoBehaviour {
 			tempBorder.transform.localPosition=new Vector3(tempPosition.x,tempPosition.y+tempBorder.transform.localScale.y/2-tempScale.y/2,0);   
 
 
-			best1=Random.Range(0,6);
-			if(best1%2!=0){
+			pickupRoll=Random.Range(0,6);
+			if(pickupRoll%2!=0){
 				temp=Instantiate(Collectablegift);
 				temp.transform.localPosition=new Vector3(tempPosition.x,tempPosition.y,0);
 			}
 			
 
-			else if(best1==0 && power==false)
+			else if(pickupRoll==0 && power==false)
 			{
 				power=true;
 				count++;
-				int best=Random.Range(0,2);
-				if(best==0)	 //Diminishing
+				int powerRoll=Random.Range(0,2);
+				if(powerRoll==0)	 //Diminishing
 				{
 					temp=Instantiate(SlowGame);
 					temp.transform.localPosition=new Vector3(tempPosition.x,tempPosition.y,0);
 				}
-				else if(best==1)	//Accelerating
+				else if(powerRoll==1)	//Accelerating
 				{
 					temp=Instantiate(CollectableFast);
 					temp.transform.localPosition=new Vector3(tempPosition.x,tempPosition.y,0);

@@ -57,10 +57,10 @@ public class popup_OutOfMoves : MonoBehaviour, SaveByVideoInteface {
         {
             // Example: a 1:00:00 wait and date1 at 10:20:00 give an end of 37200+3600=40800 s. At
             // 10:50:30 (39030 s) the result is 1770, shown as 0:29:30.
-            int valDateOne = Wait_Hour * 60 * 60 + Wait_Minutes * 60 + Wait_Seconds;
-            int valDateTwo = date1.Hour * 60 * 60 + date1.Minute * 60 + date1.Second + valDateOne;
-            int valDateTwo2 = date2.Hour * 60 * 60 + date2.Minute * 60 + date2.Second;
-            int result = valDateTwo - valDateTwo2;
+            int waitSecs = Wait_Hour * 60 * 60 + Wait_Minutes * 60 + Wait_Seconds;
+            int endSecs = date1.Hour * 60 * 60 + date1.Minute * 60 + date1.Second + waitSecs;
+            int nowSecs = date2.Hour * 60 * 60 + date2.Minute * 60 + date2.Second;
+            int result = endSecs - nowSecs;
             int hour = result / (60 * 60);
             int minutes = (result - hour * 60 * 60) / 60;
             int second = result - hour * 60 * 60 - minutes * 60;
