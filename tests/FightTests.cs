@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The boss fight (job 22) with damage and kill, and the visual effects (job 23).</summary>
+/// <summary>The boss fight with damage and kill, and the visual effects.</summary>
 public class FightTests : Play
 {
 	[Fact]

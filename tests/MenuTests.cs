@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Logo, splash, loading label, music keeper and the main menu (jobs 1 to 9).</summary>
+/// <summary>Logo, splash, loading label, music keeper and the main menu.</summary>
 public class MenuTests : Play
 {
 	[Fact]

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Milestones screen, milestone counters and wallet (jobs 19 to 21), fractions and the key claim.</summary>
+/// <summary>Milestones screen, milestone counters and wallet, fractions and the key claim.</summary>
 public class MilestoneTests : Play
 {
 	[Fact]

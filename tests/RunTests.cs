@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Play limit, road, run, background and daily challenges (jobs 14 to 18) and the rules they rest on.</summary>
+/// <summary>Play limit, road, run, background and daily challenges and the rules they rest on.</summary>
 public class RunTests : Play
 {
 	/// <summary>Saves a time, seconds ago, field by field under the prefix, as the play limit ("") and the challenge clock ("time1") read it.</summary>

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Car shop, car browser, garage and its video reward (jobs 10 to 13) and their prices and locks.</summary>
+/// <summary>Car shop, car browser, garage and its video reward and their prices and locks.</summary>
 public class ShopTests : Play
 {
 	[Fact]
