@@ -22,9 +22,9 @@ public class Service : MonoBehaviour {
 		Engine.Print ("[ad] an ad shows");
 	}
 
-	public void CallVideo (int arg0)
+	public void CallVideo (int video)
 	{
-		Engine.Print ("[ad] rewarded video " + arg0 + ": " + Outcome);
+		Engine.Print ("[ad] rewarded video " + video + ": " + Outcome);
 		EventSystem events = EventSystem.current;
 		GameObject button = events == null ? null : events.currentSelectedGameObject;
 		foreach (MonoBehaviour listener in FindObjectsOfType<MonoBehaviour> ()) {
